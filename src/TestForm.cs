@@ -97,9 +97,8 @@ namespace WeighBill
             // error.
             ExecuteFromDB("GRANT SELECT ON MSysObjects TO Admin;");
             // Type=1 with Flags=0 keeps local user tables and drops system and hidden ones. The
-            // result also lands in RecselWeighMaster, so that field holds the table list after
-            // load.
-            DataTable dt = RecselWeighMaster = SelectRecordsFromDB("SELECT * FROM MSysObjects  WHERE Type=1 AND Flags=0");
+            // result lands in RecselWeighMaster, so that field holds the table list after load.
+            RecselWeighMaster = SelectRecordsFromDB("SELECT * FROM MSysObjects  WHERE Type=1 AND Flags=0");
         }
 
 
