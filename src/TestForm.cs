@@ -90,7 +90,7 @@ namespace WeighBill
 
 
 
-        private void Form1_Load(System.Object sender, System.EventArgs e)
+        private void TestForm_Load(System.Object sender, System.EventArgs e)
         {
             // The grant runs before the select because Jet denies reading MSysObjects to the Admin
             // user by default; without it the query in the next line fails with a permission
@@ -137,7 +137,7 @@ namespace WeighBill
 			this.ClientSize = new System.Drawing.Size(1546, 978);
 			this.Name = "TestForm";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.TestForm_Load);
 			this.ResumeLayout(false);
 		}
 #endregion
